@@ -227,7 +227,7 @@ return false;
 			SvgLine j = RollMask.FindById("segment2", Postx) as SvgLine;
 			if (j != null)
 			{
-				j.Visible = false;
+				j.Visibility = "hidden";
 				// The start offset is scaled with the block so the replacement line meets the
 				// scaled symbol.
 				PointF cff = new PointF(c0.X, c0.Y + 84.98f* bScale);
@@ -256,7 +256,7 @@ return false;
 
 			if (!renderXvals)
 				return;
-			bool notswitch = false;
+			bool notswitch = true;
 			float magI = 0.6f;
 			// Start and end texts swap alignment between pxml and tec so they mirror each other.
 			TextMask.TextV2((s.QuerMas + dx).ToString(), sp,Ispxml? eHorAlign.Left:eHorAlign.Right,eVerAlign.Top, 0,0, magI,notswitch);
@@ -368,7 +368,7 @@ return false;
 				if (i < dim+otherPartoff && i >= otherPartoff)
 				{
 					BandData bd = acp.Bands[i-otherPartoff];
-					WView.Line(x, bd.startY * ScaleY, x, bd.endY * ScaleY, true);
+					SvgCreat.SetStroke(WView.Line(x, bd.startY * ScaleY, x, bd.endY * ScaleY, true), Color.Green);
 				}
 
 			}
@@ -597,6 +597,7 @@ return false;
 
 		void ConvertFolder(string foldr)
 		{
+			TecConverter.files.Clear();
 			var fles = UtilB.Find_Tec_Pxml(foldr, true, false);
 			InitLBItems(fles);
 			if(fles.Count==0)
