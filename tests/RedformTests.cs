@@ -133,7 +133,10 @@ public class RedformTests : IDisposable
 		var last = (SvgLine)Redform.WView.FindById("lastbar", "A1");
 		Assert.Equal(Color.FromArgb(255, 0, 63).ToArgb(), ((SvgColourServer)last.Stroke).Colour.ToArgb());
 		Assert.Equal(2, last.StrokeDashArray.Count);
-		Assert.Equal(new[] { "1275", "4275" }, Redform.TextMask.Children.OfType<SvgText>().Take(2).Select(t => t.Text));
+		// The last bar's ends are labelled with their grid X, just under the bar.
+		SvgText[] ends = Redform.TextMask.Children.OfType<SvgText>().Take(2).ToArray();
+		Assert.Equal(new[] { "1275", "4275" }, ends.Select(t => t.Text));
+		Assert.All(ends, t => Assert.InRange(t.Y[0].Value - last.StartY.Value, 0, t.FontSize.Value));
 		Assert.Equal("A1", RollText("POStxt", "A1"));
 		Assert.Equal("3000/5000mm 8 kg", RollText("Itxt", "A1"));
 		Assert.Equal("hidden", Redform.RollMask.FindById("segment2", "A1").Visibility);
