@@ -160,6 +160,7 @@ return false;
 		{
 			try
 			{
+				if (MemBitmap != null) MemBitmap.Dispose();
 				MemBitmap = svgDoc.Draw();
 			}
 			catch (Exception e)
@@ -523,7 +524,7 @@ return false;
 			{
 				CarpFile cc = (CarpFile)tecfiles.Items[i];
 				Carpet cct = new Carpet();
-				cct.ReadXMLorTEC(cc.FilewPath());
+				if (!cct.ReadXMLorTEC(cc.FilewPath())) continue;
 				if (cct.Ispxml)
 				{
 					MProgUtils.MsgBox.ShowFErr("pxml folder opened!");
@@ -824,18 +825,18 @@ return false;
 			RenderCarpet(RenderedCarpet);
 		}
 
-		bool wh = true;
 		private void tecfiles_DrawItem(object sender, DrawItemEventArgs e)
 		{
+			// An empty list that gets the focus is drawn with index -1.
+			if (e.Index < 0) return;
 			e.DrawBackground();
 			Graphics g = e.Graphics;
 
-			if (wh) g.FillRectangle(new SolidBrush(Color.White), e.Bounds);
-			else g.FillRectangle(new SolidBrush(Color.Yellow), e.Bounds);
-			wh = !wh;
+			if (e.Index % 2 == 0) g.FillRectangle(Brushes.White, e.Bounds);
+			else g.FillRectangle(Brushes.Yellow, e.Bounds);
 			ListBox lb = (ListBox)sender;
 			g.DrawString(lb.Items[e.Index].ToString(),
-				e.Font, new SolidBrush(Color.Black), new PointF(e.Bounds.X, e.Bounds.Y));
+				e.Font, Brushes.Black, new PointF(e.Bounds.X, e.Bounds.Y));
 
 			e.DrawFocusRectangle();
 		}
@@ -868,6 +869,8 @@ return false;
 				}
 			}
 			ti.SetPrefix("**");
+			tecfiles.Items[iniindx] = ti;
+			tecfiles.SelectedIndex = iniindx;
 		}
 
 		private void addit_Click(object sender, EventArgs e)
@@ -883,6 +886,9 @@ return false;
 
 		private void OrignalMode_Click(object sender, EventArgs e)
 		{
+			RedMode.Checked = false;
+			OrignalMode.Checked = true;
+			tecfiles_SelectedIndexChanged(null, null);
 			TecConverter.ConvertAll();
 		}
 		private void Redform_Resize(object sender, EventArgs e)

@@ -118,6 +118,8 @@ public class RedformTests : IDisposable
 		Assert.Equal(Enumerable.Range(0, 10).Select(i => (525 + 1550 * i).ToString()),
 			Redform.TextMask.Children.OfType<SvgText>().Select(t => t.Text));
 		Assert.NotNull(Field<Image>("MemBitmap"));
+		// The empty list that gets the focus is drawn with index -1.
+		Call("tecfiles_DrawItem", List(), new DrawItemEventArgs(Graphics.FromImage(new Bitmap(9, 9)), List().Font, Rectangle.Empty, -1, DrawItemState.Focus));
 	}
 
 	[Fact]
@@ -184,6 +186,10 @@ public class RedformTests : IDisposable
 			Assert.Equal(status, Status());
 			Assert.Equal(17, form.ActiveCarpet.Lfdnr);
 		}
+		// The toolbar's hidden combine skips the file it cannot read.
+		Call("InitLBItems", new List<string> { Path.Combine(dir, "a.tec"), broken }, true);
+		Assert.Contains(broken, Modal(() => Call("combine_Click", null, null)).Single());
+		Assert.Equal(new[] { "a.pxml" }, Directory.GetFiles(Path.Combine(dir, "ToPxml")).Select(Path.GetFileName));
 	}
 
 	[Fact]
