@@ -322,7 +322,7 @@ namespace WelroTix
 			this.sContainer.Size = new System.Drawing.Size(795, 532);
 			this.sContainer.SplitterDistance = 262;
 			this.sContainer.TabIndex = 26;
-			this.sContainer.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.splitContainer1_SplitterMoved);
+			this.sContainer.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.sContainer_SplitterMoved);
 			// 
 			// tecfiles
 			// 
@@ -345,13 +345,13 @@ namespace WelroTix
 			this.svgWn.Size = new System.Drawing.Size(529, 532);
 			this.svgWn.TabIndex = 0;
 			this.svgWn.TabStop = false;
-			this.svgWn.Click += new System.EventHandler(this.swgWn_Click);
-			this.svgWn.Paint += new System.Windows.Forms.PaintEventHandler(this.swgWn_Paint);
-			this.svgWn.DoubleClick += new System.EventHandler(this.swgWn_DoubleClick);
-			this.svgWn.MouseDown += new System.Windows.Forms.MouseEventHandler(this.swgWn_MouseDown);
-			this.svgWn.MouseEnter += new System.EventHandler(this.swgWn_MouseEnter);
-			this.svgWn.MouseMove += new System.Windows.Forms.MouseEventHandler(this.swgWn_MouseMove);
-			this.svgWn.MouseUp += new System.Windows.Forms.MouseEventHandler(this.swgWn_MouseUp);
+			this.svgWn.Click += new System.EventHandler(this.svgWn_Click);
+			this.svgWn.Paint += new System.Windows.Forms.PaintEventHandler(this.svgWn_Paint);
+			this.svgWn.DoubleClick += new System.EventHandler(this.svgWn_DoubleClick);
+			this.svgWn.MouseDown += new System.Windows.Forms.MouseEventHandler(this.svgWn_MouseDown);
+			this.svgWn.MouseEnter += new System.EventHandler(this.svgWn_MouseEnter);
+			this.svgWn.MouseMove += new System.Windows.Forms.MouseEventHandler(this.svgWn_MouseMove);
+			this.svgWn.MouseUp += new System.Windows.Forms.MouseEventHandler(this.svgWn_MouseUp);
 			// 
 			// button5
 			// 
@@ -466,7 +466,7 @@ namespace WelroTix
 			this.Name = "Redform";
 			this.Text = "Pxml Viewer and Generator";
 			this.Load += new System.EventHandler(this.Redform_Load);
-			this.ResizeEnd += new System.EventHandler(this.RedForm_ResizeEnd);
+			this.ResizeEnd += new System.EventHandler(this.Redform_ResizeEnd);
 			this.Resize += new System.EventHandler(this.Redform_Resize);
 			this.Tstrip.ResumeLayout(false);
 			this.Tstrip.PerformLayout();

@@ -718,7 +718,7 @@ return false;
 
 		}
 
-		private void swgWn_Paint(object sender, PaintEventArgs e)
+		private void svgWn_Paint(object sender, PaintEventArgs e)
 		{
 			// Painting is skipped on very small forms and before the first successful Redraw.
 			if (this.Width < 300 || this.Height < 300)
@@ -728,10 +728,10 @@ return false;
 			e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 			e.Graphics.DrawImage(MemBitmap, imgOffset);
 		}
-		private void swgWn_Click(object sender, EventArgs e)
+		private void svgWn_Click(object sender, EventArgs e)
 		{
 		}
-		private void swgWn_MouseDown(object sender, MouseEventArgs e)
+		private void svgWn_MouseDown(object sender, MouseEventArgs e)
 		{
 
 			MouseEventArgs me = (MouseEventArgs)e;
@@ -748,10 +748,10 @@ return false;
 			}
 		}
 
-		private void swgWn_MouseEnter(object sender, EventArgs e)
+		private void svgWn_MouseEnter(object sender, EventArgs e)
 		{
 		}
-		private void swgWn_MouseMove(object sender, MouseEventArgs e)
+		private void svgWn_MouseMove(object sender, MouseEventArgs e)
 		{
 
 			MouseEventArgs me = (MouseEventArgs)e;
@@ -773,24 +773,24 @@ return false;
 			var w = imgOffset.Y;
 		}
 
-		private void swgWn_MouseUp(object sender, MouseEventArgs e)
+		private void svgWn_MouseUp(object sender, MouseEventArgs e)
 		{
 			svgWn.Cursor = Cursors.Default;
 			mousePressed = false;
 		}
 
-		private void swgWn_DoubleClick(object sender, EventArgs e)
+		private void svgWn_DoubleClick(object sender, EventArgs e)
 		{
 			ResetImage();
 			Redraw();
 		}
 
-		private void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
+		private void sContainer_SplitterMoved(object sender, SplitterEventArgs e)
 		{
 			ResetImage();
 			Redraw();
 		}
-		private void RedForm_ResizeEnd(object sender, EventArgs e)
+		private void Redform_ResizeEnd(object sender, EventArgs e)
 		{
 			int dh = 140;
 			if (!IsTesting())
@@ -895,7 +895,7 @@ return false;
 		{
 			// Minimising is not forwarded, so layout never runs on a collapsed window.
 			if(this.WindowState== FormWindowState.Maximized|| this.WindowState== FormWindowState.Normal)
-			RedForm_ResizeEnd(sender,e);
+			Redform_ResizeEnd(sender,e);
 		}
 
 		private void bands_Click(object sender, EventArgs e)
