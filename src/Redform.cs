@@ -21,7 +21,7 @@ namespace WelroTix
 		static public SvgRenderRect WView=null;
 		static public SvgRenderRect TextMask = null;
 		static public SvgRenderRect RollMask = null;
-		static public String filro = "";
+		static public String fileRoot = "";
 		bool renderBandNr = false;
 		bool renderOffset = false;
 		public static List<String> initiallist ;
@@ -67,26 +67,26 @@ namespace WelroTix
 			svgDoc.ViewBox = new SvgViewBox(0, 0, defaultSvgW, defaultSvgH);
 			ResetImage();
 		}
-		public SvgRenderRect  CreateFrameDoc(SvgDocument clthis)
+		public SvgRenderRect  CreateFrameDoc(SvgDocument view)
 		{
-			SvgRenderRect fridoc = new SvgRenderRect(false);
-			EXI.CopySizes(fridoc,  clthis);
-			fridoc.Activate();
-			SvgGroup framId = new SvgGroup();
-			framId.ID = "SKIP";
-			fridoc.Children.Add(framId);
+			SvgRenderRect frameDoc = new SvgRenderRect(false);
+			EXI.CopySizes(frameDoc,  view);
+			frameDoc.Activate();
+			SvgGroup frameGroup = new SvgGroup();
+			frameGroup.ID = "SKIP";
+			frameDoc.Children.Add(frameGroup);
 			SvgPath path0 = new SvgPath();
-			PathBuilder.Reset(path0, 0, new Vector(0, 0), new Vector(fridoc.Width, 0), 
-				new Vector(fridoc.Width, fridoc.Height), new Vector(0, fridoc.Height));
-			fridoc.SetColors(Color.Blue, Color.White, -1);
-			fridoc.strokewidth = 10;
-			fridoc.InitandActivate(1, 1, 0, svgWn.Height, "Arial", 3);
+			PathBuilder.Reset(path0, 0, new Vector(0, 0), new Vector(frameDoc.Width, 0), 
+				new Vector(frameDoc.Width, frameDoc.Height), new Vector(0, frameDoc.Height));
+			frameDoc.SetColors(Color.Blue, Color.White, -1);
+			frameDoc.strokewidth = 10;
+			frameDoc.InitandActivate(1, 1, 0, svgWn.Height, "Arial", 3);
 			PathBuilder.Close(path0);
 			SvgCreat.Applyprops(path0);
 			path0.Stroke = new SvgColourServer(Color.Green);
 			path0.StrokeWidth = 2;
-			framId.Children.Add(path0);
-			return fridoc;
+			frameGroup.Children.Add(path0);
+			return frameDoc;
 		}
 		public void FirstInitSvg()
 		{
@@ -94,13 +94,13 @@ namespace WelroTix
 			TextMask = new SvgRenderRect(svgWn);
 			RollMask = new SvgRenderRect(svgWn);
 			svgDoc = new SvgDocument();
-			SvgRenderRect fridoc = CreateFrameDoc(WView);//add framedoc for rendering fixed frame
-			fridoc.ShapeRendering = SvgShapeRendering.GeometricPrecision;
+			SvgRenderRect frameDoc = CreateFrameDoc(WView);//add framedoc for rendering fixed frame
+			frameDoc.ShapeRendering = SvgShapeRendering.GeometricPrecision;
 			WView.ShapeRendering = SvgShapeRendering.GeometricPrecision;
 			RollMask.ShapeRendering = SvgShapeRendering.Auto;
 			// Child order is draw order: frame, bars, texts, roll symbols on top. RenderCarpet
 			// takes the first child as the frame.
-			svgDoc.Children.Add(fridoc);
+			svgDoc.Children.Add(frameDoc);
 			svgDoc.Children.Add(WView);
 			svgDoc.Children.Add(TextMask);
 			svgDoc.Children.Add(RollMask);
@@ -192,7 +192,7 @@ return false;
 		{
 			// Child count before this symbol is added. The text box is later moved to this index
 			// so it is drawn beneath the symbol's own elements.
-			int inihig = RollMask.Children.Count;
+			int symbolStart = RollMask.Children.Count;
 			if (drawdiagonal)
 			{
 				RollMask.Line( xt.MinPt(), xt.MaxPt(), true);
@@ -205,35 +205,35 @@ return false;
 			PointF  c1 = new PointF((xt.MinPt().X + xt.MaxPt().X) / 2, xt.MinPt().Y);
 			RollMask.Xform(ref c0);//convert coordinates alone!!!
 			RollMask.Xform(ref c1);//convert coordinates alone!!!
-			float rolenght = c0.Y-c1.Y;
-			// Capped at 1 so blocks only shrink on short spans. Example: rolenght -101.5 gives
+			float rollLength = c0.Y-c1.Y;
+			// Capped at 1 so blocks only shrink on short spans. Example: rollLength -101.5 gives
 			// 0.5, and -406 gives 1.
-			var bScale = Math.Min(1.0f, rolenght / (-203));
+			var bScale = Math.Min(1.0f, rollLength / (-203));
 			var asm = System.Reflection.Assembly.GetExecutingAssembly();
 
 			RollMask.AddBlock(asm.GetManifestResourceStream("WelroTix.Resources.roll1.xml"), c0.X, c0.Y, bScale, Postx);
 			RollMask.AddBlock(asm.GetManifestResourceStream("WelroTix.Resources.roll2.xml"), c1.X, c1.Y, bScale, Postx);
 
-			SvgLine z = WView.FindById("lastbar", Postx)as SvgLine;
-			if(z!=null)
+			SvgLine lastBar = WView.FindById("lastbar", Postx)as SvgLine;
+			if(lastBar!=null)
 			{
-				SvgCreat.SetStroke(z, Color.FromArgb(255, 0, 63));
+				SvgCreat.SetStroke(lastBar, Color.FromArgb(255, 0, 63));
 				var dashval = new SvgUnitCollection();
 				dashval.Add(15.8f);
 				dashval.Add(7.9f);
-				z.StrokeDashArray = dashval;
+				lastBar.StrokeDashArray = dashval;
 			}
 			// The block's own segment is hidden and redrawn in WView with the same stroke, from
 			// the offset point to c1.
-			SvgLine j = RollMask.FindById("segment2", Postx) as SvgLine;
-			if (j != null)
+			SvgLine segment = RollMask.FindById("segment2", Postx) as SvgLine;
+			if (segment != null)
 			{
-				j.Visibility = "hidden";
+				segment.Visibility = "hidden";
 				// The start offset is scaled with the block so the replacement line meets the
 				// scaled symbol.
-				PointF cff = new PointF(c0.X, c0.Y + 84.98f* bScale);
-				SvgLine y = WView.Line(cff,c1, false);
-				y.Stroke = j.Stroke;
+				PointF segmentStart = new PointF(c0.X, c0.Y + 84.98f* bScale);
+				SvgLine line = WView.Line(segmentStart,c1, false);
+				line.Stroke = segment.Stroke;
 			}
 			SvgText posT = RollMask.FindById("POStxt", Postx) as SvgText;
 			if (posT != null)
@@ -248,7 +248,7 @@ return false;
 				RollMask.Children.Remove(tborder);
 				// Later children draw on top in SVG, so inserting here keeps the white box behind
 				// this symbol's texts.
-				RollMask.Children.Insert(inihig, tborder);
+				RollMask.Children.Insert(symbolStart, tborder);
 			}
 
 		}
@@ -443,20 +443,20 @@ return false;
 			}
 		}
 
-		void Addprefi(String prefi)
+		void AddPrefix(String prefix)
 		{
 			int inidx = tecfiles.SelectedIndex;
 			if (inidx == -1) return;
 			CarpFile ci = (CarpFile)tecfiles.Items[inidx];
-			ci.SetPrefix(prefi);
+			ci.SetPrefix(prefix);
 			// Removing and reinserting makes the ListBox repaint the item's changed text.
 			tecfiles.Items.RemoveAt(inidx);
 			tecfiles.Items.Insert(inidx, ci);
 		}
-		void Addsuffix(int indx,String suffi)
+		void AddSuffix(int indx,String suffix)
 		{
 			CarpFile ci = (CarpFile)tecfiles.Items[indx];
-			ci.SetSuffix(suffi);
+			ci.SetSuffix(suffix);
 			tecfiles.Items.RemoveAt(indx);
 			tecfiles.Items.Insert(indx, ci);
 		}
@@ -566,13 +566,13 @@ return false;
 				return;
 			}
 			//1. group by path. take first path
-			String commidir = System.IO.Path.GetDirectoryName(files[0])+"\\";
-			int com = commidir.Length;
+			String commonDir = System.IO.Path.GetDirectoryName(files[0])+"\\";
+			int com = commonDir.Length;
 			//2. strcommon,
 			for (int i = 0; i < files.Count(); i++)
-				for (int ii = 0; ii < Math.Min(commidir.Length, files[i].Length); ii++)
+				for (int ii = 0; ii < Math.Min(commonDir.Length, files[i].Length); ii++)
 				{
-					if (commidir[ii] != files[i][ii])
+					if (commonDir[ii] != files[i][ii])
 					{
 						// Keeps com from growing past an earlier mismatch.
 						if (ii >= com)
@@ -596,19 +596,19 @@ return false;
 		{
 		}
 
-		void ConvertFolder(string foldr)
+		void ConvertFolder(string folder)
 		{
 			TecConverter.files.Clear();
-			var fles = UtilB.Find_Tec_Pxml(foldr, true, false);
-			InitLBItems(fles);
-			if(fles.Count==0)
+			var files = UtilB.Find_Tec_Pxml(folder, true, false);
+			InitLBItems(files);
+			if(files.Count==0)
 			{
 				MsgBox.Show("There are no tec files to convert!");
 				return;
 
 			}
-			for(int i=0;i<fles.Count;i++)
-				TecConverter.ConvertOne(fles[i]);
+			for(int i=0;i<files.Count;i++)
+				TecConverter.ConvertOne(files[i]);
 			var converted = TecConverter.files;
 			// With no converted files the list keeps the source files loaded earlier.
 			if(converted.Count!=0)
@@ -640,7 +640,7 @@ return false;
 			{
 				relativ = s;
 			}
-			var filename = filro + relativ;
+			var filename = fileRoot + relativ;
 			this.InitLBItems(UtilB.Find_Tec_Pxml(filename, true, false));
 		}
 		private void button3_Click(object sender, EventArgs e)
@@ -840,7 +840,7 @@ return false;
 
 			e.DrawFocusRectangle();
 		}
-		CarpFile getMarkedCarpfile()
+		CarpFile GetMarkedCarpFile()
 		{
 			
 			for (int i = 0; i < tecfiles.Items.Count; i++)
@@ -902,7 +902,7 @@ return false;
 		{
 			ActiveCarpet.ShowInfoDlg("bandsclick");
 		}
-		int MakeMapfil()
+		int MakeMapFile()
 		{
 		var mapName = "PROGRESS";
             System.IO.MemoryMappedFiles.MemoryMappedFile mf=null;
@@ -975,9 +975,9 @@ return false;
 		}
 		void ShowOne(String file)
 		{
-			List<String> fls = new List<String>();
-			fls.Add(file);
-			InitLBItems(fls);		
+			List<String> files = new List<String>();
+			files.Add(file);
+			InitLBItems(files);		
 		}
 
 		private void openone_Click(object sender, EventArgs e)
