@@ -165,7 +165,7 @@ return false;
 			}
 			catch (Exception e)
 			{
-				String str = String.Format("Fehler!! korrigieren Sie die Parameter!");
+				String str = "Fehler!! korrigieren Sie die Parameter!";
 				str += e.Message;
 				MemBitmap = null;
 				MessageBox.Show(str);
@@ -278,11 +278,10 @@ return false;
 			// WView.Height - b further down.
 			double offY = b + TextMask.FontSize() * 1.5f;
 
-			double offX =0;
 			// Length_i below 10000 still scales against 10000, so a short or empty mat keeps a
 			// finite scale. Example: Length_i 4000 gives Ry 10000.
 			double Ry = Math.Max(acp.Length_i,10000) ; //To render even if empty
-			float ScaleX = (float)((float)WView.Width / (10000));
+			float ScaleX = (float)WView.Width / 10000;
 			// Full width always spans 10000 units; the height minus offY spans Ry. Example: WView
 			// 500 high, offY 20, Ry 10000 gives ScaleY 0.048.
 			float ScaleY = (float)(((float)WView.Height - offY) / Ry);
@@ -295,7 +294,6 @@ return false;
 				stlab.Text = "";
 			} else
 			{
-				var bandsumpxml = acp.BandSumlen_pxml;
 				string tt = "NR: {0} Otc:{1} Opx:{2}  dXj(Wi): {3} dY(Le): {4} Weight: {5} kg (R:{6:0.00}/S:{7:0.00} )";
 				var bandofftec = acp.BandOffset_tec;
 				var bandoffpxml = acp.BandOffset_pxml;
@@ -408,13 +406,6 @@ return false;
 
 			TextMask.Activate();
 			{
-				string sbandmanips = "";
-				int ini = 0;
-				foreach (BandData bd in acp.Bands)
-				{
-					sbandmanips+=  string.Format("\n{0}. ds = {1}", ini++,bd.SpiralDs);
-				}
-
 				// Starts and steps like the grid columns above, so each label sits under its line.
 				int tt = 525;
 				for (int i = 0; i < anzband; i++)
@@ -423,9 +414,9 @@ return false;
 					
 					float offnumY = (float)WView.Height - b;
 					if (renderBandNr)
-						TextMask.TextV2((i + 1).ToString(), new PointF((float)offres, offnumY), eHorAlign.Center, eVerAlign.Bottom, 0, 0, 1,false);
+						TextMask.TextV2((i + 1).ToString(), new PointF(offres, offnumY), eHorAlign.Center, eVerAlign.Bottom, 0, 0, 1,false);
 					if(renderBandX)
-						TextMask.TextV2((tt).ToString(), new PointF((float)offres, offnumY), eHorAlign.Center, eVerAlign.Bottom, 0, 0, 1,false);
+						TextMask.TextV2((tt).ToString(), new PointF(offres, offnumY), eHorAlign.Center, eVerAlign.Bottom, 0, 0, 1,false);
 					tt += 1550;
 					if (i < dim+otherPartoff && acp.Ispxml && i >= otherPartoff)
 					{
@@ -433,8 +424,8 @@ return false;
 						{
 
 						BandData bd = acp.Bands[i-otherPartoff];
-						offnumY -= TextMask.FontSize() + 0;
-						TextMask.TextV2(bd.SpiralDs.ToString(), new PointF((float)offres, offnumY), eHorAlign.Center, eVerAlign.Bottom, 0, 0, 0.5f,false);
+						offnumY -= TextMask.FontSize();
+						TextMask.TextV2(bd.SpiralDs.ToString(), new PointF(offres, offnumY), eHorAlign.Center, eVerAlign.Bottom, 0, 0, 0.5f,false);
 						}
 					}
 
@@ -465,8 +456,7 @@ return false;
 		{
 			int inidx = tecfiles.SelectedIndex;
 			if (inidx == -1) return null;
-			CarpFile ri = (CarpFile)tecfiles.Items[inidx];
-			return ri;
+			return (CarpFile)tecfiles.Items[inidx];
 		}
 		String SelectedFilePath()
 		{
@@ -734,13 +724,12 @@ return false;
 		private void svgWn_MouseDown(object sender, MouseEventArgs e)
 		{
 
-			MouseEventArgs me = (MouseEventArgs)e;
-			if (me.Button == MouseButtons.Middle)
+			if (e.Button == MouseButtons.Middle)
 			{
 				if (mousePressed == false)
 				{
 					mousePressed = true;
-					mouseDown_Loc = me.Location;
+					mouseDown_Loc = e.Location;
 					mouseDown_startX = imgOffset.X;
 					mouseDown_startY = imgOffset.Y;
 					svgWn.Cursor = Cursors.SizeAll;
@@ -754,11 +743,9 @@ return false;
 		private void svgWn_MouseMove(object sender, MouseEventArgs e)
 		{
 
-			MouseEventArgs me = (MouseEventArgs)e;
-			Point ms = me.Location;
-			if (me.Button == MouseButtons.Middle)
+			if (e.Button == MouseButtons.Middle)
 			{
-				Point movedc = me.Location;
+				Point movedc = e.Location;
 				int movedx = movedc.X - mouseDown_Loc.X;
 				int movedy = movedc.Y - mouseDown_Loc.Y;
 				// The offset is measured from the drag start rather than from the last move, so it
@@ -767,10 +754,6 @@ return false;
 				imgOffset.Y = mouseDown_startY + movedy;
 				svgWn.Refresh();
 			}
-			var x = ms.X;
-			var y = imgOffset.X;
-			var z = ms.Y;
-			var w = imgOffset.Y;
 		}
 
 		private void svgWn_MouseUp(object sender, MouseEventArgs e)
@@ -909,7 +892,7 @@ return false;
             try {
 		mf = System.IO.MemoryMappedFiles.MemoryMappedFile.OpenExisting(mapName);
 	}
-	catch (Exception ex)
+	catch (Exception)
             {
 
             }
