@@ -78,8 +78,8 @@ namespace WelroTix
 	public class Carpet
 	{
 		// Bands lie 1550 apart; grid column 0 of the view is at 525.
-		const int BandStep = 1550;
-		const int FirstColumn = 525;
+		public const int BandStep = 1550;
+		public const int FirstColumn = 525;
 		// The spiral wire wound on the bands, kg a metre of band.
 		const double SpiralKgPerM = 0.154;
 

@@ -362,7 +362,7 @@ return false;
 			for (int i = 0; i < anzband; i++)
 			{
 				// Grid columns sit at fixed positions: i 0 gives 525, i 9 gives 14475.
-				double x = acp.ConvX(525+i*1550) * ScaleX;
+				double x = acp.ConvX(Carpet.FirstColumn+i*Carpet.BandStep) * ScaleX;
 				WView.Line(x, 0* ScaleY, x, Ry* ScaleY,true);
 				if (i < dim+otherPartoff && i >= otherPartoff)
 				{
@@ -407,17 +407,17 @@ return false;
 			TextMask.Activate();
 			{
 				// Starts and steps like the grid columns above, so each label sits under its line.
-				int tt = 525;
+				int tt = Carpet.FirstColumn;
 				for (int i = 0; i < anzband; i++)
 				{
-					var offres = (float)acp.ConvX(525 + i * 1550) * ScaleX;
+					var offres = (float)acp.ConvX(Carpet.FirstColumn + i * Carpet.BandStep) * ScaleX;
 					
 					float offnumY = (float)WView.Height - b;
 					if (renderBandNr)
 						TextMask.TextV2((i + 1).ToString(), new PointF(offres, offnumY), eHorAlign.Center, eVerAlign.Bottom, 0, 0, 1,false);
 					if(renderBandX)
 						TextMask.TextV2((tt).ToString(), new PointF(offres, offnumY), eHorAlign.Center, eVerAlign.Bottom, 0, 0, 1,false);
-					tt += 1550;
+					tt += Carpet.BandStep;
 					if (i < dim+otherPartoff && acp.Ispxml && i >= otherPartoff)
 					{
 						if (othersw)
